@@ -1,7 +1,5 @@
 using Model.Abstract;
-using Model.Actions.Replacers;
 using Model.Entities;
-using Model.Entities.Aggregates;
 using Model.Helpers;
 using System;
 using System.Collections.Generic;

@@ -1,0 +1,9 @@
+namespace Model.Entities
+{
+    /// <summary>
+    /// A month a period can be chosen from.
+    /// </summary>
+    public class PeriodoMonth
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Model.Entities
+{
+    /// <summary>
+    /// A year a period can be chosen from.
+    /// </summary>
+    public class PeriodoYear
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Model.Entities
+{
+    /// <summary>
+    /// A check transaction.
+    /// </summary>
+    public class QBCheck
+    {
+    }
+}

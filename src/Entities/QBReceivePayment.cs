@@ -1,0 +1,9 @@
+namespace Model.Entities
+{
+    /// <summary>
+    /// A received customer payment.
+    /// </summary>
+    public class QBReceivePayment
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Model.Entities
+{
+    /// <summary>
+    /// A recorded deposit.
+    /// </summary>
+    public class QBRecordDeposit
+    {
+    }
+}

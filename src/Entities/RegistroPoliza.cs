@@ -1,0 +1,9 @@
+namespace Model.Entities
+{
+    /// <summary>
+    /// A recorded voucher.
+    /// </summary>
+    public class RegistroPoliza
+    {
+    }
+}
