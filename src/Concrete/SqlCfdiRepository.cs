@@ -41,10 +41,7 @@ namespace Model.Concrete
             {
                 var query = queryExist();
                 var parameters = new List<IDataParameter>();
-                // The period is bound here as a short date string, formatted by the current
-                // culture. GetCfdis, GetCfdi, save and update bind the DateTime itself, so
-                // matching depends on how the database compares the two forms.
-                parameters.Add(factoryConnection.getParameter("@Periodo", periodo.ToShortDateString()));
+                parameters.Add(factoryConnection.getParameter("@Periodo", periodo));
                 parameters.Add(factoryConnection.getParameter("@UUID", cfdi.UUID));
 
                 connectionSql.query(query, (dataReader) =>
@@ -190,8 +187,7 @@ namespace Model.Concrete
 
         }
         /// <summary>
-        /// Deletes by period and UUID, binding the period as a short date string in the same way as
-        /// exist.
+        /// Deletes by period and UUID, binding the period as save does.
         /// </summary>
         public Boolean delete(Cfdi cfdi, DateTime periodo)
         {
@@ -200,7 +196,7 @@ namespace Model.Concrete
             {
                 var query = queryDelete();
                 var parameters = new List<IDataParameter>();
-                parameters.Add(factoryConnection.getParameter("@Periodo", periodo.ToShortDateString()));
+                parameters.Add(factoryConnection.getParameter("@Periodo", periodo));
                 parameters.Add(factoryConnection.getParameter("@UUID", cfdi.UUID));
 
                 var rowa = connectionSql.nonQuery(query, parameters);
