@@ -6,12 +6,12 @@ using System.Data;
 namespace Model.Tests
 {
     /// <summary>
-    /// Runs the tests' own SQL (clean-up and rows that nothing in the project writes) through a
-    /// connection from the factory.
+    /// Runs the tests' own SQL (clean-up, rows that nothing in the project writes, counts) through
+    /// a connection from the factory, and returns the statement's single value, 0 when it has none.
     /// </summary>
     static class Sql
     {
-        public static void run(String sql, params object[] values)
+        public static int run(String sql, params object[] values)
         {
             var factory = new FactorySqlConnection();
             var parameters = new List<IDataParameter>();
@@ -19,7 +19,7 @@ namespace Model.Tests
             {
                 parameters.Add(factory.getParameter("@p" + i, values[i]));
             }
-            factory.getConnection().nonQuery(sql, parameters);
+            return factory.getConnection().nonQueryScalar(sql, parameters);
         }
     }
 }
