@@ -13,12 +13,12 @@ namespace Model.Helpers
     /// </summary>
     public class FactorySqlConnection
     {
-        public const String ConnectionStringVariable = "MODEL_CONNECTION_STRING";
+        const String connectionStringVariable = "MODEL_CONNECTION_STRING";
         const String defaultConnectionString = "Server=localhost;Database=model;User ID=model;Password=model";
 
         public ISqlConnectionDB getConnection()
         {
-            var connectionString = Environment.GetEnvironmentVariable(ConnectionStringVariable);
+            var connectionString = Environment.GetEnvironmentVariable(connectionStringVariable);
             return new SqlConnectionDB(String.IsNullOrEmpty(connectionString) ? defaultConnectionString : connectionString);
         }
         public IDataParameter getParameter(String name, object value)
