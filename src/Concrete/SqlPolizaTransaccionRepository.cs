@@ -51,8 +51,7 @@ namespace Model.Concrete
             Boolean r = false;
             try
             {
-                // exist catches its own errors and returns false. A failed check therefore falls
-                // through to an insert.
+                // exist passes its errors on, so a failed check returns false and inserts nothing.
                 if (exist(transaccion))
                 {
                     r=update(transaccion);
@@ -132,6 +131,7 @@ namespace Model.Concrete
             catch (Exception ex)
             {
                 Console.WriteLine(ex);
+                throw;
             }
             return exist;
         }
