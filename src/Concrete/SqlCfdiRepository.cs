@@ -94,7 +94,7 @@ namespace Model.Concrete
             var cfdis = new List<Cfdi>();
             try
             {
-                var query = GetCfdisRelacionados();
+                var query = queryGetCfdisRelacionados();
                 var parameters = new List<IDataParameter>();
                 parameters.Add(factoryConnection.getParameter("@TxnId", txnId));
 
@@ -296,7 +296,7 @@ namespace Model.Concrete
             var query = "SELECT*FROM " + tableName+" WHERE UUID=@UUID AND Periodo=@Periodo";
             return query;
         }
-        private String GetCfdisRelacionados()
+        private String queryGetCfdisRelacionados()
         {
             var tablaCfdisRelacionados = "CfdisRelacionados CR";
             var tableCfdisPorPeriodo = "CfdisPorPeriodo CP";
