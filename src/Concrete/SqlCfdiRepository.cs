@@ -154,8 +154,8 @@ namespace Model.Concrete
                 var query = querySave();
                 var parameters = getParametersFrom(cfdi, periodo);
 
-                var rowa = connectionSql.nonQuery(query, parameters);
-                r = rowa > 0;
+                var rowsAffected = connectionSql.nonQuery(query, parameters);
+                r = rowsAffected > 0;
             }
             catch (Exception ex)
             {
@@ -176,8 +176,8 @@ namespace Model.Concrete
                 var query = queryUpdate();
                 var parameters = getParametersFrom(cfdi, periodo);
 
-                var rowa = connectionSql.nonQuery(query, parameters);
-                r = rowa > 0;
+                var rowsAffected = connectionSql.nonQuery(query, parameters);
+                r = rowsAffected > 0;
             }
             catch (Exception ex)
             {
@@ -199,8 +199,8 @@ namespace Model.Concrete
                 parameters.Add(factoryConnection.getParameter("@Periodo", periodo));
                 parameters.Add(factoryConnection.getParameter("@UUID", cfdi.UUID));
 
-                var rowa = connectionSql.nonQuery(query, parameters);
-                r = rowa > 0;
+                var rowsAffected = connectionSql.nonQuery(query, parameters);
+                r = rowsAffected > 0;
             }
             catch (Exception ex)
             {

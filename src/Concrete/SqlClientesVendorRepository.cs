@@ -67,8 +67,8 @@ namespace Model.Concrete
                 parameters.Add(factoryConnection.getParameter("@Banco", clienteVendor.Banco));
                 parameters.Add(factoryConnection.getParameter("@Cuenta", clienteVendor.Cuenta));
 
-                var rowa = connectionSql.nonQuery(query, parameters);
-                r = rowa >= 1;
+                var rowsAffected = connectionSql.nonQuery(query, parameters);
+                r = rowsAffected >= 1;
             }
             catch (Exception ex)
             {

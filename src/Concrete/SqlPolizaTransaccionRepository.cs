@@ -75,8 +75,8 @@ namespace Model.Concrete
                 var query = queryUpdate();
                 var parameters = getParameters(transaccion);
 
-                var rowa = sqlConnection.nonQuery(query, parameters);
-                r = rowa >=1;
+                var rowsAffected = sqlConnection.nonQuery(query, parameters);
+                r = rowsAffected >=1;
             } catch (Exception ex)
             {
                 Console.WriteLine(ex);
@@ -92,8 +92,8 @@ namespace Model.Concrete
                 var query = querySave();
                 var parameters = getParameters(transaccion);
 
-                var rowa = sqlConnection.nonQuery(query, parameters);
-                r = rowa >= 1;
+                var rowsAffected = sqlConnection.nonQuery(query, parameters);
+                r = rowsAffected >= 1;
             }
             catch (Exception ex)
             {
