@@ -46,7 +46,7 @@ namespace Model.Concrete
         /// Looks up one account by listid and rfc. It returns null when none matches; with several
         /// matches, the last row read wins.
         /// </summary>
-        public QBAccount getAccountBy(Model.Entities.CuentaAgrupada cuentaAgrupada)
+        public QBAccount getAccountBy(CuentaAgrupada cuentaAgrupada)
         {
             QBAccount cuenta = null;
             var query = queryGetBy();
